@@ -292,6 +292,8 @@ public class GameController : MonoBehaviour
 			ClickPerTapStr = PlayerPrefs.GetString("ClickTap");
 			ClickPerTap = long.Parse(ClickPerTapStr);
 		}
+		// The multipliers' base until the first tap records it, so a gift used before any tap works.
+		oldClick = oldClickFruits = ClickPerTap;
 
 		
 		nagroda.SetActive(false);
