@@ -96,7 +96,7 @@ namespace UnityEngine {
 
 		// Calls a method by name, private ones too, as Unity sends its messages; an error is printed
 		// and play goes on.
-		public static object Call (MonoBehaviour b, string name, object arg = null) {
+		internal static object Call (MonoBehaviour b, string name, object arg = null) {
 			MethodInfo m;
 			if (!methods.TryGetValue((b.GetType(), name), out m))
 				methods[(b.GetType(), name)] = m = b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
