@@ -341,8 +341,7 @@ public class GameController : MonoBehaviour
 		TotalCoockiesStr =  TotalCookies.ToString ();
 		PlayerPrefs.SetString ("totalCiastek" , TotalCoockiesStr);
 
-		// Sets the bar to full whether or not Total reached Maximum.
-		starFullBar.fillAmount = 1;
+		starFullBar.fillAmount = ((float) TotalCookies /(float) MaximumCookies);
 
 	}
 
