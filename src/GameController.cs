@@ -251,7 +251,7 @@ public class GameController : MonoBehaviour
 			medal.SetActive (false);
 			
 		}else{
-			medal.SetActive (true);;
+			medal.SetActive (true);
 		}
 
 		//ustalenie wartosci gwiazki
@@ -261,7 +261,7 @@ public class GameController : MonoBehaviour
 			
 		}else{
 			// Any saved value of the key gives 4; only its presence matters, not what was stored.
-			wartoscGwiazki = 4;;
+			wartoscGwiazki = 4;
 		}
 
 		//ustalenie wartosci prezentu
@@ -270,7 +270,7 @@ public class GameController : MonoBehaviour
 			wartoscPrezent = 0.001f;
 			
 		}else{
-			wartoscPrezent = 0.002f;;
+			wartoscPrezent = 0.002f;
 		}
 
 
