@@ -761,7 +761,7 @@ public class GameController : MonoBehaviour
 								star2.SetActive (true);
 								// Restarts the fruit timer; StopCoroutine above keeps two
 								// countdowns from running at once.
-								owoceText.text = string.Empty + owoceCzas;
+								owoceText.text = owoceCzas.ToString ();
 								PlayerPrefs.DeleteKey("lpGiftSave");
 								PlayerPrefs.DeleteKey("rodzajPrezentuSave");
 								schowajPytanie (2);
@@ -814,7 +814,7 @@ public class GameController : MonoBehaviour
 		}else{
 			yield return new WaitForSeconds (1);
 			owoceCzas = owoceCzas - 1 ;
-			owoceText.text = string.Empty + owoceCzas;
+			owoceText.text = owoceCzas.ToString ();
 			StartCoroutine("odliczFruit");
 		}
 	}

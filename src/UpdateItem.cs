@@ -154,6 +154,6 @@ public class UpdateItem : MonoBehaviour {
 
 		
 		titleTxt.text = ItemTitle;
-		costTxt.text = ItemCost.ToString()+string.Empty;
+		costTxt.text = ItemCost.ToString();
 	}
 }
